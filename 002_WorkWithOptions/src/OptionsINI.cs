@@ -8,6 +8,12 @@ namespace WorkWithOptions
 public class OptionsINI
     {
    
+    // .NET has code page 1251 only once the code-page encodings are registered
+    static OptionsINI()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
     // Получение параметра из ini
     public static string GetOptions(string parametr)
         {
