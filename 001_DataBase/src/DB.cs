@@ -19,7 +19,9 @@ namespace DataBase
         // Establishes connection
         public int DBConnect(string ConnectionLine)
         {
-            // Each call replaces the previous connection object without closing it.
+            // Each call closes the previous connection before replacing it.
+            if (connect != null)
+                connect.Close();
             connect = new OleDbConnection(ConnectionLine);
             try
             {

@@ -22,7 +22,7 @@ public class OptionsINI
             string valueOfParametr = "";
             // The file name is relative, so it resolves against the current working directory;
             // code page 1251 must match how the file was saved.
-            StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
+            using StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
             while ((newLine = asw1.ReadLine()) != null)
             {
                 // Only the first '=' splits a line: "a=b=c" gives key "a" and value "b=c". Lines
@@ -49,7 +49,7 @@ public class OptionsINI
             // + в хеш
             string newLine = "";
             System.Collections.Hashtable options = new System.Collections.Hashtable();
-            StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
+            using StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
             Regex string1;
             MatchCollection str1;
             Match row1;
