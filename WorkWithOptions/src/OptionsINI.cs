@@ -22,24 +22,24 @@ public class OptionsINI
             string valueOfParametr = "";
             // The file name is relative, so it resolves against the current working directory;
             // code page 1251 must match how the file was saved.
-            using StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
-            while ((newLine = asw1.ReadLine()) != null)
+            using StreamReader reader = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
+            while ((newLine = reader.ReadLine()) != null)
             {
                 // Only the first '=' splits a line: "a=b=c" gives key "a" and value "b=c". Lines
                 // without '=' are skipped, and on rewrite they are dropped.
-                Regex string1 = new Regex("(?<key>[^=]*)=(?<value>.*)");
-                MatchCollection str1 = string1.Matches(newLine);
-                if (str1.Count != 0)
+                Regex keyValuePattern = new Regex("(?<key>[^=]*)=(?<value>.*)");
+                MatchCollection matches = keyValuePattern.Matches(newLine);
+                if (matches.Count != 0)
                 {
-                    Match row1 = str1[0];
-                    if (row1.Groups["key"].ToString().Trim() == parametr)
+                    Match match = matches[0];
+                    if (match.Groups["key"].ToString().Trim() == parametr)
                     {
-                        valueOfParametr = row1.Groups["value"].ToString().Trim();
+                        valueOfParametr = match.Groups["value"].ToString().Trim();
                         break; 
                     }
                 }
             }
-            asw1.Close();
+            reader.Close();
             return valueOfParametr;
         }
     // Установка значения в параметр в ini 
@@ -49,33 +49,32 @@ public class OptionsINI
             // + в хеш
             string newLine = "";
             System.Collections.Hashtable options = new System.Collections.Hashtable();
-            using StreamReader asw1 = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
-            Regex string1;
-            MatchCollection str1;
-            Match row1;
+            using StreamReader reader = new StreamReader("Options.ini", Encoding.GetEncoding(1251));
+            Regex keyValuePattern;
+            MatchCollection matches;
+            Match match;
             
-            while ((newLine = asw1.ReadLine()) != null)
+            while ((newLine = reader.ReadLine()) != null)
             {
-                string1 = new Regex("(?<key>[^=]*)=(?<value>.*)");
-                str1 = string1.Matches(newLine);
-                if (str1.Count != 0)
+                keyValuePattern = new Regex("(?<key>[^=]*)=(?<value>.*)");
+                matches = keyValuePattern.Matches(newLine);
+                if (matches.Count != 0)
                 {
-                    row1 = str1[0];
+                    match = matches[0];
                     // Hashtable.Add throws on a duplicate key, so a file that repeats a key (after
                     // trimming) makes the update fail before anything is rewritten.
-                    options.Add(row1.Groups["key"].ToString().Trim(),row1.Groups["value"].ToString().Trim());
+                    options.Add(match.Groups["key"].ToString().Trim(),match.Groups["value"].ToString().Trim());
                 }
             }
-            asw1.Close();
+            reader.Close();
             // обновление и запись ini     
-            StreamWriter asw2 = new StreamWriter("Options.ini", false, Encoding.GetEncoding(1251));
-            System.Collections.ICollection key = options.Keys;
+            StreamWriter writer = new StreamWriter("Options.ini", false, Encoding.GetEncoding(1251));
             string value = "";
             Boolean parametrInIni = false;
 
             // Hashtable enumeration order is unspecified, so the rewritten file may list keys in a
             // different order than before.
-            foreach (string k in key)
+            foreach (string k in options.Keys)
             {
                 if (k== parametr)
                 {
@@ -84,11 +83,11 @@ public class OptionsINI
                 }
                 else
                     value = options[k].ToString();
-                asw2.WriteLine(k + " = " +value);
+                writer.WriteLine(k + " = " +value);
             }
             if (parametrInIni==false)
-                asw2.WriteLine(parametr + " = " + valueOfParametr);
-            asw2.Close();
+                writer.WriteLine(parametr + " = " + valueOfParametr);
+            writer.Close();
         }
 
     }
