@@ -39,9 +39,9 @@ namespace DataBase
         }
 
         //Creates command template for connection
-        private OleDbCommand DBCommand(OleDbConnection cmd)
+        private OleDbCommand DBCommand(OleDbConnection connection)
         {
-            return cmd.CreateCommand();
+            return connection.CreateCommand();
         }
 
         // Sends an SQL command to the database if a response is not expected
@@ -69,8 +69,7 @@ namespace DataBase
             OleDbCommand cmd = DBCommand(connect);
             cmd.CommandText = Sql;
             // A null or DBNull first value, or an empty result, comes back as an empty string.
-            string SResults = Convert.ToString(cmd.ExecuteScalar());
-            return SResults;
+            return Convert.ToString(cmd.ExecuteScalar());
         }
 
         // Sends SQL command to the database if a response tableis expected
